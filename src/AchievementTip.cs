@@ -1,0 +1,40 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class AchievementTip : MonoBehaviour
+{
+    public GameObject getTipBtn;
+
+
+    public Text text;
+
+    private void Start()
+    {
+        getTipBtn.GetComponent<Button>().onClick.AddListener(ShowVedio);
+    }
+
+    private void OnEnable()
+    {
+        getTipBtn.SetActive(true);
+        text.gameObject.SetActive(false);
+    }
+
+    public void ChangeText(int id)
+    {
+        text.text = Singleton1<AchievementManager>.Instance._AchievementGrounp.achievementGrounps[id - 1].condition;
+    }
+
+    /// <summary>
+    /// 播放广告
+    /// </summary>
+    private void ShowVedio()
+    {
+        Singleton1<GameManager>.Instance.ShowAdsVedio(ShowText, null);
+    }
+
+    private void ShowText()
+    {
+        getTipBtn.SetActive(false);
+        text.gameObject.SetActive(true);
+    }
+}

@@ -1,0 +1,75 @@
+using DG.Tweening;
+using UnityEngine;
+
+public class Crow : BaseProp
+{
+    private Vector3 tempPos;
+    public GameObject shitPrefab;
+    private bool isHave = false;
+
+    protected override void Start()
+    {
+        base.Start();
+        CrowMove();
+    }
+
+    public void CrowMove()
+    {
+        // tempPos starts at zero, so unless CrowStart sits at the origin, the first leg goes to
+        // CrowStart, turned 180 degrees around Y.
+        if (tempPos == GetObj("CrowStart").transform.position)
+        {
+            tempPos = GetObj("CrowEnd").transform.position;
+            GetObj("Crow").transform.rotation = Quaternion.Euler(0, 0, 0);
+        }
+        else
+        {
+            tempPos = GetObj("CrowStart").transform.position;
+            GetObj("Crow").transform.rotation = Quaternion.Euler(0, 180f, 0);
+        }
+        // Only X is tweened, over 3 seconds at constant speed. Each completion starts the next
+        // leg, so the crow keeps flying back and forth.
+        GetObj("Crow").transform.DOMoveX(tempPos.x, 3).SetEase(Ease.Linear)
+            .OnComplete
+            (
+                () =>
+                {
+                    CrowMove();
+                }
+            );
+    }
+
+    public void Action()
+    {
+        GameObject tempObj = Instantiate(shitPrefab);
+        // It is parented under Crow1 without keeping its world pose, then snapped to the crow so
+        // the drop starts from there.
+        tempObj.transform.SetParent(GetObj("Crow1").transform, false); ;
+        tempObj.transform.position = GetObj("Crow").transform.position;
+        // It falls 1000 local units in 1 second, speeding up. The dropping is destroyed when the
+        // fall ends, hit or miss.
+        tempObj.transform.DOLocalMoveY(-1000, 1).SetEase(Ease.InCirc)
+            .OnComplete(() =>
+            {
+                // A hit counts only once (isHave). A local X up to 20 opens Left, and a higher X
+                // opens Right.
+                if (tempObj.transform.localPosition.x >= 10 && tempObj.transform.position.x < 40&&!isHave)
+                {
+                    OpenObj("WoMenTurn");
+                    CloseObj("WoMen");
+                    if (tempObj.transform.localPosition.x <= 20)
+                    {
+                        OpenObj("Left");
+                    }
+                    else
+                    {
+                        OpenObj("Right");
+                    }
+
+                    isHave = true;
+                }
+
+                Destroy(tempObj);
+            });
+    }
+}

@@ -1,0 +1,69 @@
+using UnityEngine.UI;
+using UnityEngine;
+
+public class HandDrag : BaseProp
+{
+    public GameObject[] showItem;
+    private string name;
+    public GameObject obj;
+    public GameObject smokePrefab;
+    private GameObject tempObj;
+
+    protected override void Start()
+    {
+        base.Start();
+        // Matches Constant.HandTag.
+        gameObject.tag = "Hand";
+    }
+    public void OnPointerEnter()
+    {
+        Singleton1<UIGameManager>.Instance.enterAction = null;
+        Singleton1<UIGameManager>.Instance.enterAction = new System.Action(PlayAction);
+    }
+    public void PlayAction()
+    {
+        // Does nothing unless the manager's useHand flag is set.
+        if (Singleton1<UIGameManager>.Instance.useHand)
+        {
+            tempObj = Instantiate(smokePrefab);
+            // When obj is set, the smoke plays on obj and obj is destroyed; otherwise this object
+            // is.
+            if (obj != null)
+            {
+                obj.GetComponent<Image>().enabled = false;
+                tempObj.transform.SetParent(obj.transform, false);
+                // The world position is set after parenting, so the smoke sits on the target's
+                // pivot.
+                tempObj.transform.position = obj.transform.position;
+            }
+            else
+            {
+                this.GetComponent<Image>().enabled = false;
+                tempObj.transform.SetParent(transform);
+                tempObj.transform.position = transform.position;
+            }
+            tempObj.transform.rotation = Quaternion.Euler(0, 0, 0);
+            // The smoke always starts unrotated at double scale, whichever parent it has.
+            tempObj.transform.localScale = new Vector3(2, 2, 2);
+            StartCoroutine(Delety());
+        }
+    }
+    System.Collections.IEnumerator Delety()
+    {
+        // The smoke plays for 0.7s before showItem appears and the target is destroyed.
+        yield return new WaitForSeconds(0.7f);
+        foreach (GameObject item in showItem)
+        {
+            item.SetActive(true);
+        }
+        if (obj != null)
+        {
+            Destroy(obj);
+        }
+        else
+        {
+            Destroy(gameObject);
+        }
+
+    }
+}
