@@ -17,10 +17,14 @@ public class ClickProp : MonoBehaviour, IPointerClickHandler
         StartCoroutine(Delety());
     }
     /// <summary>
-    /// Yields a single frame and runs nothing after it.
+    /// After one frame the Prop on this object goes into the bag; the object hides when it went in.
     /// </summary>
     IEnumerator Delety()
     {
         yield return 0;
+        if (Singleton<ItemPack>.Instance.PutIn(GetComponent<Prop>()))
+        {
+            gameObject.SetActive(false);
+        }
     }
 }

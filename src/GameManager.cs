@@ -37,6 +37,7 @@ public class GameManager : Singleton<GameManager>
         SceneManager.LoadScene("StartGame");
 
         sound = PlayerPrefs.GetInt("Sound", 1);
+        LoadLanguage();
     }
     public void LoadLanguage()
     {

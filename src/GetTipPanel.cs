@@ -11,7 +11,7 @@ public class GetTipPanel : MonoBehaviour
     private int tipNum;
     public void Start()
     {
-        level= PlayerPrefs.GetInt("CurrentLevel", 1);
+        level= PlayerPrefs.GetInt("LJCurrentLevel", 1);
         // Three tip slots per level; a slot whose tip text is empty has its cover hidden.
         for(int i=0;i<3;i++)
         {

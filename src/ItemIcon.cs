@@ -59,6 +59,6 @@ public class ItemIcon : MonoBehaviour
 
     public int GetItemId()
     {
-        return startId + (ItemManager.Instance.currentPage - 1) * 9;
+        return currentItemId;
     }
 }

@@ -12,12 +12,6 @@ public enum SoundType
     transition,wc,bgm,warning,sad,wash
 }
 
-public class SoundData
-{
-    public SoundType soundType;
-    public AudioClip audioClip;
-}
-
 public class SoundRegister : Singleton<SoundRegister>
 {
     [SerializeField] public List<SoundData> soundList;
