@@ -6,7 +6,7 @@ using UnityEngine.UI;
 using B = Build;
 
 /// <summary>
-/// The 24 level panels of /work/notes/LEVELS.md: a table of backgrounds, objects and bins, then each
+/// The 24 level panels: a table of backgrounds, objects and bins, then each
 /// level's prop script wired as a scene holds it.
 /// </summary>
 static class Levels
