@@ -17,15 +17,15 @@ public sealed class Play : IDisposable
     public readonly Game Game;
 
     /// <summary>Starts the game with these saved-data lines (see Int / Str) and this system language.</summary>
-    public Play(string culture, params string[] saved)
+    public Play(CultureInfo culture, params string[] saved)
     {
-        CultureInfo.CurrentUICulture = CultureInfo.GetCultureInfo(culture);
+        CultureInfo.CurrentUICulture = culture;
         File.WriteAllLines(prefs, saved);
         Game = new Game(output, prefs);
         Game.Start();
     }
 
-    public Play(params string[] saved) : this("", saved)
+    public Play(params string[] saved) : this(CultureInfo.InvariantCulture, saved)
     {
     }
 
