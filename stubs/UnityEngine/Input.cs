@@ -6,7 +6,7 @@ namespace UnityEngine
 {
     public enum KeyCode
     {
-        A, B, C, D, E, F, G, H, I, J, K, L, M, N, O, P, Q, R, S, T, U, V, W, X, Y, Z, Space, Return, Escape
+        D
     }
 
     public static class Input

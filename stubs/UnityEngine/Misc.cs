@@ -117,7 +117,6 @@ namespace UnityEngine
 
     public enum RuntimeInitializeLoadType
     {
-        AfterSceneLoad,
         BeforeSceneLoad
     }
 
