@@ -80,8 +80,5 @@ namespace UnityEngine
 
         /// <summary>max excluded.</summary>
         public static int Range(int min, int max) => min < max ? random.Next(min, max) : min;
-
-        /// <summary>max included.</summary>
-        public static float Range(float min, float max) => min + (max - min) * (float)(random.Next(16777217) / 16777216.0);
     }
 }
