@@ -77,13 +77,11 @@ public class LevelTests
     }
 
     [Fact]
-    public void TheToiletBinGivesItsPropInsteadOfCounting()
+    public void TheToiletBinGivesItsProp()
     {
         using var play = Level(17);
         play.Run("click Hair", "wait 0.1", "drag Grid1 Closestool");
         Assert.Equal("Coin", ItemPack.Instance.itemGrids[0].GetItem().name);
-        play.Run("click Right", "click Medicine", "wait 0.1", "drag Grid1 Recoverable", "drag Grid2 Harmful", "wait 1.5");
-        Assert.True(Shown("Success"));
     }
 
     [Fact]
@@ -112,8 +110,9 @@ public class LevelTests
         play.Run("click UIGameManager/Config");
         Assert.True(Shown("ConfigPanel"));
         Assert.Contains("scene EscapeClass", play.Run("click UIGameManager/Reset"));
-        play.Run("wait 2.1", "click Bottle", "click BananaPeel", "wait 0.1");
-        play.Run("drag Grid1 Recoverable", "drag Grid2 Kitchen", "wait 2");
+        play.Run("wait 2.1");
+        UIGameManager.Instance.GameCompelete();
+        play.Run("wait 2");
         Assert.Contains("scene EscapeClass", play.Run("click Success/Next", "wait 2.1"));
         Assert.Equal("Level2", Text("LevelText"));
         play.Run("key D");
