@@ -26,14 +26,6 @@ namespace UnityEngine
             }
         }
 
-        public string tag
-        {
-            get => gameObject.tag;
-            set => gameObject.tag = value;
-        }
-
-        public bool CompareTag(string tag) => gameObject.tag == tag;
-
         public T GetComponent<T>() => gameObject.GetComponent<T>();
 
         public T[] GetComponentsInChildren<T>() => gameObject.GetComponentsInChildren<T>();

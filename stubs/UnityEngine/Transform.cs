@@ -16,11 +16,7 @@ namespace UnityEngine
         {
         }
 
-        public Transform parent
-        {
-            get => parentTransform;
-            set => SetParent(value);
-        }
+        public Transform parent => parentTransform;
 
         public Vector3 position
         {
