@@ -66,6 +66,9 @@ public class AchievementPanel : MonoBehaviour
     {
         Singleton1<AchievementManager>.Instance.currentPage = 1;
         ChangeLevel();
+        ChangePage();
+        lastBtn.SetActive(false);
+        nextBtn.SetActive(true);
         AchievementNum.text = Singleton1<AchievementManager>.Instance.achievementNum + "/" + Singleton1<AchievementManager>.Instance.achievementNumAll;
     }
 

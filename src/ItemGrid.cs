@@ -3,7 +3,7 @@ using UnityEngine.EventSystems;
 using UnityEngine.UI;
 
 /// <summary>
-/// One slot of the bag. Pressing a filled slot makes it the held item; ending the drag over an
+/// One slot of the bag. Dragging a filled slot makes it the held item; ending the drag over an
 /// object tagged Interaction runs UIGameManager.enterAction once.
 /// </summary>
 public class ItemGrid : EventTrigger
@@ -18,9 +18,9 @@ public class ItemGrid : EventTrigger
         _icon = transform.Find("ItemIcon").GetComponent<Image>();
     }
 
-    public override void OnPointerDown(PointerEventData eventData)
+    public override void OnBeginDrag(PointerEventData eventData)
     {
-        base.OnPointerDown(eventData);
+        base.OnBeginDrag(eventData);
         if (!isEmpty)
         {
             Singleton<UIGameManager>.Instance.currentItemGrid = this;

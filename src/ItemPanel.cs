@@ -35,6 +35,9 @@ public class ItemPanel : MonoBehaviour
         // Each opening starts at page 1.
         ItemManager.Instance.currentPage = 1;
         ChangeLevel();
+        ChangePage();
+        lastBtn.SetActive(false);
+        nextBtn.SetActive(true);
         // Shown as owned/total, for example 5/18.
         ItemNum.text = ItemManager.Instance.itemNum + "/" + ItemManager.Instance.itemNumAll;
     }

@@ -69,7 +69,8 @@ public class BagTests
     {
         using var play = Level(1);
         var manager = UIGameManager.Instance;
-        play.Run("click Bottle", "click ItemTipPanel");
+        play.Run("click Bottle", "click ItemTipPanel", "click Grid1");
+        Assert.Null(manager.currentItemGrid);
         play.Run("enter Recoverable", "drag Grid1 Bg1");
         Assert.False(ItemPack.Instance.itemGrids[0].isEmpty);
         manager.isGameStart = false;

@@ -131,6 +131,10 @@ public class MenuTests
         Assert.False(Shown("ItemPanel/Content2/Item3"));
         play.Run("click ItemPanel/Close", "click Items");
         Assert.Equal("item1", Sprite("ItemPanel/Content2/Item1"));
+        Assert.Equal("1/4", Text("ItemPanel/Page"));
+        Assert.False(Shown("ItemPanel/Last"));
+        play.Run("click ItemPanel/Next");
+        Assert.Equal("2/4", Text("ItemPanel/Page"));
     }
 
     [Fact]
@@ -153,5 +157,9 @@ public class MenuTests
         Assert.Equal("2/2", Text("AchievementPanel/Page"));
         Assert.Equal("achievement10", Sprite("AchievementPanel/Content2/Achievement1"));
         Assert.False(Shown("AchievementPanel/Content2/Achievement2"));
+        play.Run("click AchievementPanel/Close", "click Achievements");
+        Assert.Equal("1/2", Text("AchievementPanel/Page"));
+        Assert.False(Shown("AchievementPanel/Last"));
+        Assert.True(Shown("AchievementPanel/Next"));
     }
 }
