@@ -53,7 +53,7 @@ public class Crow : BaseProp
             {
                 // A hit counts only once (isHave). A local X up to 20 opens Left, and a higher X
                 // opens Right.
-                if (tempObj.transform.localPosition.x >= 10 && tempObj.transform.position.x < 40&&!isHave)
+                if (tempObj.transform.localPosition.x >= 10 && tempObj.transform.localPosition.x < 40&&!isHave)
                 {
                     OpenObj("WoMenTurn");
                     CloseObj("WoMen");

@@ -10,6 +10,9 @@ public class Faucet : SimpleDrag
 
     public Text lastWashText;
 
+    // The level-24 washed item, kept apart from prop, the faucet's own reward.
+    private Prop washProp;
+
     public override void PlayAction()
     {
         // GetItem is read only when an item grid is selected.
@@ -36,10 +39,10 @@ public class Faucet : SimpleDrag
 
         // On level 24 only, any non-rubbish item is washed and handed back, and each wash is
         // counted.
-        if (Singleton<UIGameManager>.Instance.currentLevel == 24&& Singleton<UIGameManager>.Instance.currentItemGrid.GetRubblishType()==RubblishType.NOTRUBBLISH)
+        if (Singleton<UIGameManager>.Instance.currentLevel == 24&& Singleton<UIGameManager>.Instance.currentItemGrid != null && Singleton<UIGameManager>.Instance.currentItemGrid.GetRubblishType()==RubblishType.NOTRUBBLISH)
         {
             // The prop is kept before TakeAway so S24AddItem can put the same item back.
-            this.prop = Singleton<UIGameManager>.Instance.currentItemGrid.GetProp();
+            washProp = Singleton<UIGameManager>.Instance.currentItemGrid.GetProp();
             Singleton<UIGameManager>.Instance.currentItemGrid.TakeAway();
             Singleton<UIGameManager>.Instance.OpenObj("FaucetOpen");
             Invoke("S24AddItem", 1);
@@ -58,7 +61,7 @@ public class Faucet : SimpleDrag
 
     public void S24AddItem()
     {
-        Singleton<ItemPack>.Instance.PutIn(this.prop);
+        Singleton<ItemPack>.Instance.PutIn(washProp);
         Singleton<UIGameManager>.Instance.CloseObj("FaucetOpen");
         Singleton<UIGameManager>.Instance.scene.washNum += 1;
         // From the tenth wash on, the counter is replaced by lastWashText and is no longer

@@ -1,4 +1,5 @@
 using UnityEngine;
+using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
 using static Play;
@@ -24,11 +25,15 @@ public class PropTests
         }
         using (var play = Level(24))
         {
-            play.Run("click Rag", "wait 0.1", "drag Grid1 Faucet");
+            Find("Faucet").GetComponent<Faucet>().PlayAction();
+            Assert.False(Shown("FaucetOpen"));
+            play.Run("click Wallet", "wait 0.1", "drag Grid1 Faucet", "wait 1");
+            play.Run("click Rag", "wait 0.1", "drag Grid2 Faucet");
             Assert.True(Shown("FaucetOpen"));
             play.Run("wait 1");
             Assert.False(Shown("FaucetOpen"));
-            Assert.Equal("CleanRag", ItemPack.Instance.itemGrids[0].GetItem().name);
+            Assert.Equal("Wallet", ItemPack.Instance.itemGrids[0].GetItem().name);
+            Assert.Equal("CleanRag", ItemPack.Instance.itemGrids[1].GetItem().name);
         }
     }
 
@@ -86,9 +91,13 @@ public class PropTests
             Assert.True(Shown("MouseDead"));
             Assert.False(Find("Mouse").GetComponent<Image>().enabled);
         }
-        using (var play = Level(5))
+        using (var play = new Play(Int("LJCurrentLevel", 5), Int("Tutorial", 2)))
         {
-            play.Run("wait 0.9", "click Crow", "wait 1.1");
+            SceneManager.LoadScene("EscapeClass");
+            Engine.Frame();
+            // The level sits off the world origin, as under a real canvas.
+            UIGameManager.Instance.gamePanelArray[4].transform.localPosition = new Vector3(100, 0, 0);
+            play.Run("wait 2.1", "wait 0.9", "click Crow", "wait 1.1");
             Assert.True(Shown("WoMenTurn"));
             Assert.False(Shown("WoMen"));
             Assert.True(Shown("Right"));
