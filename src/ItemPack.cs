@@ -91,9 +91,12 @@ public class ItemPack: Singleton1<ItemPack>
         {
             if (itemGrid.GetItem() != null&& itemGrid.GetItem().name == itemName)
             {
-                // Only the first match is swapped: it is emptied, then prop goes through PutIn.
+                // Only the first match is swapped: it is emptied, then prop, if given, goes through PutIn.
                 itemGrid.TakeAway();
-                PutIn(prop);
+                if (prop != null)
+                {
+                    PutIn(prop);
+                }
                 return true;
             }
         }

@@ -47,6 +47,8 @@ public class BagTests
         Assert.True(pack.IsContainsItem("Bottle", Prop("Can")));
         Assert.Equal("Can", pack.itemGrids[1].GetItem().name);
         Assert.Equal("Bottle", pack.itemGrids[2].GetItem().name);
+        Assert.True(pack.IsContainsItem("Bottle"));
+        Assert.True(pack.itemGrids[2].isEmpty);
     }
 
     [Fact]
