@@ -31,7 +31,7 @@ public class GetTipPanel : MonoBehaviour
     public void ShowTip()
     {
         hideItem[tipNum].SetActive(false);
-        ShowItem[tipNum].GetComponent<TipCOntent>().ChangeText(GameManager.Instance.GetTip(level, tipNum));
+        ShowItem[tipNum].GetComponent<TipContent>().ChangeText(GameManager.Instance.GetTip(level, tipNum));
         ShowItem[tipNum].SetActive(true);
     }
 }

@@ -1,7 +1,7 @@
 using UnityEngine;
 using UnityEngine.UI;
 
-public class TipCOntent : MonoBehaviour
+public class TipContent : MonoBehaviour
 {
     public Text text;
     // Start is called before the first frame update

@@ -67,7 +67,7 @@ static class EscapeClassScene
         for (int i = 0; i < 3; i++)
         {
             var text = B.Label("TipText" + (i + 1), hints.transform, "", 0, 200 - 150 * i, false);
-            text.gameObject.AddComponent<TipCOntent>().text = text;
+            text.gameObject.AddComponent<TipContent>().text = text;
             getTip.ShowItem[i] = text.gameObject;
             var cover = B.Btn("Tip" + (i + 1), hints.transform, null, 0, 200 - 150 * i);
             var show = cover.gameObject.AddComponent<ShowTIp>();
