@@ -43,6 +43,8 @@ public class Hand : EventTrigger
 
             if (!Singleton<UIGameManager>.Instance.isGameStart)
             {
+                Singleton<UIGameManager>.Instance.useHand = false;
+                _icon.transform.localPosition = Vector3.zero;
                 return;
             }
 

@@ -269,6 +269,11 @@ public class UIGameManager : Singleton<UIGameManager>
     /// </summary>
     public void GameCompelete(Sprite sprite = null)
     {
+        if (sprite != null)
+        {
+            gameCompleteImage.sprite = sprite;
+            gameCompleteImage.SetNativeSize();
+        }
 
         if (!PlayerPrefs.HasKey("S" + currentLevel + "Complete"))
         {
