@@ -39,15 +39,15 @@ public class AchevementIcon : MonoBehaviour
 
         if (startId == 0)
             startId = int.Parse(name.Replace("Achievement", " "));//获取其id
-        currentAchevementId = startId + (Singleton1<AchievementManager>.Instance.currentPage-1) * 9;//获取当前的成就id
-        if (currentAchevementId > Singleton1<AchievementManager>.Instance._AchievementGrounp.achievementGrounps.Length)
+        currentAchevementId = startId + (Singleton<AchievementManager>.Instance.currentPage-1) * 9;//获取当前的成就id
+        if (currentAchevementId > Singleton<AchievementManager>.Instance._AchievementGrounp.achievementGrounps.Length)
         {
             return;
         }
 
-        image.sprite = Singleton1<AchievementManager>.Instance.GetLittleAchievement(currentAchevementId);
+        image.sprite = Singleton<AchievementManager>.Instance.GetLittleAchievement(currentAchevementId);
 
-        if (Singleton1<AchievementManager>.Instance.ContainsAchievement(Singleton1<AchievementManager>.Instance.GetAchievementName(currentAchevementId)))//有这个成就
+        if (Singleton<AchievementManager>.Instance.ContainsAchievement(Singleton<AchievementManager>.Instance.GetAchievementName(currentAchevementId)))//有这个成就
         {
 
             OpenAchievement();
@@ -73,7 +73,7 @@ public class AchevementIcon : MonoBehaviour
 
     public int GetAchevementId()
     {
-        return startId + (Singleton1<AchievementManager>.Instance.currentPage - 1) * 9; ;
+        return startId + (Singleton<AchievementManager>.Instance.currentPage - 1) * 9; ;
     }
 
     public void OnClick()

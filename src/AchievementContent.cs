@@ -12,7 +12,7 @@ public class AchievementContent : MonoBehaviour
         foreach (var item in achevementIcons)
         {
             item.ChangeAchievement();
-            if (item.GetAchevementId() > Singleton1<AchievementManager>.Instance._AchievementGrounp.achievementGrounps.Length)
+            if (item.GetAchevementId() > Singleton<AchievementManager>.Instance._AchievementGrounp.achievementGrounps.Length)
             {
                 item.gameObject.SetActive(false);
                 continue;

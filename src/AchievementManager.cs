@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using UnityEngine;
 
 
-public class AchievementManager : Singleton1<AchievementManager>
+public class AchievementManager : Singleton<AchievementManager>
 {
     public AchievementAll achievement;
 

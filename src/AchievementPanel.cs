@@ -64,26 +64,26 @@ public class AchievementPanel : MonoBehaviour
 
     public void OnEnable()
     {
-        Singleton1<AchievementManager>.Instance.currentPage = 1;
+        Singleton<AchievementManager>.Instance.currentPage = 1;
         ChangeLevel();
         ChangePage();
         lastBtn.SetActive(false);
         nextBtn.SetActive(true);
-        AchievementNum.text = Singleton1<AchievementManager>.Instance.achievementNum + "/" + Singleton1<AchievementManager>.Instance.achievementNumAll;
+        AchievementNum.text = Singleton<AchievementManager>.Instance.achievementNum + "/" + Singleton<AchievementManager>.Instance.achievementNumAll;
     }
 
     public void OnNext()
     {
-        Singleton1<SoundManager>.Instance.PlayEffect(SoundType.playButton);
+        Singleton<SoundManager>.Instance.PlayEffect(SoundType.playButton);
 
-        Singleton1<AchievementManager>.Instance.currentPage++;
+        Singleton<AchievementManager>.Instance.currentPage++;
 
-        if (Singleton1<AchievementManager>.Instance.currentPage > 1)
+        if (Singleton<AchievementManager>.Instance.currentPage > 1)
         {
             lastBtn.gameObject.SetActive(true);
         }
 
-        if (Singleton1<AchievementManager>.Instance.currentPage == Singleton1<AchievementManager>.Instance.maxPage)
+        if (Singleton<AchievementManager>.Instance.currentPage == Singleton<AchievementManager>.Instance.maxPage)
         {
             nextBtn.gameObject.SetActive(false);
         }
@@ -128,16 +128,16 @@ public class AchievementPanel : MonoBehaviour
 
     public void OnLast()
     {
-        Singleton1<SoundManager>.Instance.PlayEffect(SoundType.playButton);
+        Singleton<SoundManager>.Instance.PlayEffect(SoundType.playButton);
 
-        Singleton1<AchievementManager>.Instance.currentPage--;
+        Singleton<AchievementManager>.Instance.currentPage--;
 
-        if (Singleton1<AchievementManager>.Instance.currentPage == 1)
+        if (Singleton<AchievementManager>.Instance.currentPage == 1)
         {
             lastBtn.gameObject.SetActive(false);
         }
 
-        if (Singleton1<AchievementManager>.Instance.currentPage < Singleton1<AchievementManager>.Instance.maxPage && !nextBtn.gameObject.activeSelf)
+        if (Singleton<AchievementManager>.Instance.currentPage < Singleton<AchievementManager>.Instance.maxPage && !nextBtn.gameObject.activeSelf)
         {
             nextBtn.gameObject.SetActive(true);
         }
@@ -194,15 +194,15 @@ public class AchievementPanel : MonoBehaviour
     /// </summary>
     public void ChangePage()
     {
-        text.text = Singleton1<AchievementManager>.Instance.currentPage + "/" + Singleton1<AchievementManager>.Instance.maxPage;
+        text.text = Singleton<AchievementManager>.Instance.currentPage + "/" + Singleton<AchievementManager>.Instance.maxPage;
     }
 
     public void ShowBigImage(int id)
     {
-        Singleton1<SoundManager>.Instance.PlayEffect(SoundType.playButton);
-        imgae.sprite = Singleton1<AchievementManager>.Instance.GetBigAchievement(id);
+        Singleton<SoundManager>.Instance.PlayEffect(SoundType.playButton);
+        imgae.sprite = Singleton<AchievementManager>.Instance.GetBigAchievement(id);
 
-        showText.text = Singleton1<AchievementManager>.Instance._AchievementGrounp.achievementGrounps[id - 1].descript;
+        showText.text = Singleton<AchievementManager>.Instance._AchievementGrounp.achievementGrounps[id - 1].descript;
     }
 
     public void ShowTip(int id)

@@ -21,7 +21,7 @@ public class AchievementTip : MonoBehaviour
 
     public void ChangeText(int id)
     {
-        text.text = Singleton1<AchievementManager>.Instance._AchievementGrounp.achievementGrounps[id - 1].condition;
+        text.text = Singleton<AchievementManager>.Instance._AchievementGrounp.achievementGrounps[id - 1].condition;
     }
 
     /// <summary>
@@ -29,7 +29,7 @@ public class AchievementTip : MonoBehaviour
     /// </summary>
     private void ShowVedio()
     {
-        Singleton1<GameManager>.Instance.ShowAdsVedio(ShowText, null);
+        Singleton<GameManager>.Instance.ShowAdsVedio(ShowText, null);
     }
 
     private void ShowText()

@@ -7,7 +7,7 @@ public class BaseProp : MonoBehaviour
 
     protected virtual void Start()
     {
-        _UIGameManager = Singleton1<UIGameManager>.Instance;
+        _UIGameManager = Singleton<UIGameManager>.Instance;
     }
 
     /// <summary>

@@ -46,11 +46,11 @@ public class ChoicePanel : MonoBehaviour
 
     private void Start()
     {
-        Singleton1<GameManager>.Instance.multiple = 1;
+        Singleton<GameManager>.Instance.multiple = 1;
         content1.localPosition = Vector3.zero;
         content2.localPosition = startPosition;
 
-        text.text = Singleton1<GameManager>.Instance.multiple + "/" + Singleton1<GameManager>.Instance.maxPage;
+        text.text = Singleton<GameManager>.Instance.multiple + "/" + Singleton<GameManager>.Instance.maxPage;
 
         configBtn.onClick.AddListener(OnConfigBtn);
 
@@ -63,7 +63,7 @@ public class ChoicePanel : MonoBehaviour
     /// </summary>
     public void OnConfigBtn()
     {
-        Singleton1<SoundManager>.Instance.PlayEffect(SoundType.playButton);
+        Singleton<SoundManager>.Instance.PlayEffect(SoundType.playButton);
 
         config.transform.localScale = Vector3.zero;
 
@@ -81,16 +81,16 @@ public class ChoicePanel : MonoBehaviour
     /// </summary>
     public void OnNextBtn()
     {
-        Singleton1<SoundManager>.Instance.PlayEffect(SoundType.playButton);
+        Singleton<SoundManager>.Instance.PlayEffect(SoundType.playButton);
 
-        Singleton1<GameManager>.Instance.multiple++;
+        Singleton<GameManager>.Instance.multiple++;
 
-        if (Singleton1<GameManager>.Instance.multiple > 1)
+        if (Singleton<GameManager>.Instance.multiple > 1)
         {
             lastBtn.gameObject.SetActive(true);
         }
 
-        if (Singleton1<GameManager>.Instance.multiple == Singleton1<GameManager>.Instance.maxPage)
+        if (Singleton<GameManager>.Instance.multiple == Singleton<GameManager>.Instance.maxPage)
         {
             nextBtn.gameObject.SetActive(false);
         }
@@ -138,16 +138,16 @@ public class ChoicePanel : MonoBehaviour
     /// </summary>
     public void OnLastBtn()
     {
-        Singleton1<SoundManager>.Instance.PlayEffect(SoundType.playButton);
+        Singleton<SoundManager>.Instance.PlayEffect(SoundType.playButton);
 
-        Singleton1<GameManager>.Instance.multiple--;
+        Singleton<GameManager>.Instance.multiple--;
 
-        if (Singleton1<GameManager>.Instance.multiple == 1)
+        if (Singleton<GameManager>.Instance.multiple == 1)
         {
             lastBtn.gameObject.SetActive(false);
         }
 
-        if (Singleton1<GameManager>.Instance.multiple < Singleton1<GameManager>.Instance.maxPage && !nextBtn.gameObject.activeSelf)
+        if (Singleton<GameManager>.Instance.multiple < Singleton<GameManager>.Instance.maxPage && !nextBtn.gameObject.activeSelf)
         {
             nextBtn.gameObject.SetActive(true);
         }
@@ -192,7 +192,7 @@ public class ChoicePanel : MonoBehaviour
 
     public void OnBackBtn()
     {
-        Singleton1<SoundManager>.Instance.PlayEffect(SoundType.playButton);
+        Singleton<SoundManager>.Instance.PlayEffect(SoundType.playButton);
         gameObject.SetActive(false);
     }
 
@@ -210,6 +210,6 @@ public class ChoicePanel : MonoBehaviour
 
     public void ChangePage()
     {
-        text.text = Singleton1<GameManager>.Instance.multiple + "/" + Singleton1<GameManager>.Instance.maxPage;
+        text.text = Singleton<GameManager>.Instance.multiple + "/" + Singleton<GameManager>.Instance.maxPage;
     }
 }

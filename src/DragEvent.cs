@@ -6,16 +6,16 @@ public class DragEvent : MonoBehaviour,IPointerEnterHandler
     public virtual void OnPointerEnter(PointerEventData eventData)
     {
         // Replaces any action stored by a previously entered object.
-        Singleton1<UIGameManager>.Instance.enterAction = null;
-        Singleton1<UIGameManager>.Instance.enterAction = new System.Action(PlayAction);
+        Singleton<UIGameManager>.Instance.enterAction = null;
+        Singleton<UIGameManager>.Instance.enterAction = new System.Action(PlayAction);
     }
     public virtual void PlayAction()
     {
-        if (!Singleton1<UIGameManager>.Instance.isGameStart)
+        if (!Singleton<UIGameManager>.Instance.isGameStart)
         {
             return;
         }
-        Singleton1<UIGameManager>.Instance.currentItemGrid.TakeAway();
+        Singleton<UIGameManager>.Instance.currentItemGrid.TakeAway();
     }
 
 }

@@ -17,13 +17,13 @@ public class HandDrag : BaseProp
     }
     public void OnPointerEnter()
     {
-        Singleton1<UIGameManager>.Instance.enterAction = null;
-        Singleton1<UIGameManager>.Instance.enterAction = new System.Action(PlayAction);
+        Singleton<UIGameManager>.Instance.enterAction = null;
+        Singleton<UIGameManager>.Instance.enterAction = new System.Action(PlayAction);
     }
     public void PlayAction()
     {
         // Does nothing unless the manager's useHand flag is set.
-        if (Singleton1<UIGameManager>.Instance.useHand)
+        if (Singleton<UIGameManager>.Instance.useHand)
         {
             tempObj = Instantiate(smokePrefab);
             // When obj is set, the smoke plays on obj and obj is destroyed; otherwise this object

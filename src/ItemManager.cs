@@ -6,7 +6,7 @@ using UnityEngine.UI;
 /// Holds the item list for the current language and the ids the player owns, read from PlayerPrefs
 /// keys Item&lt;id&gt;.
 /// </summary>
-public class ItemManager : Singleton1<ItemManager>
+public class ItemManager : Singleton<ItemManager>
 {
     [HideInInspector]
     public List<int> haveAhieventment=new List<int>();

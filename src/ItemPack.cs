@@ -1,6 +1,6 @@
 using UnityEngine;
 using DG.Tweening;
-public class ItemPack: Singleton1<ItemPack>
+public class ItemPack: Singleton<ItemPack>
 {
     /// <summary>
     /// 背包，存储背包所有栏位
@@ -40,7 +40,7 @@ public class ItemPack: Singleton1<ItemPack>
         }
         else
         {
-            Singleton1<UIGameManager>.Instance.OpenTipPanel(prop.itemSprite);
+            Singleton<UIGameManager>.Instance.OpenTipPanel(prop.itemSprite);
         }
         for (int i = 0; i < itemGrids.Length; i++)
         {

@@ -15,7 +15,7 @@ public class NPCMove : MonoBehaviour
     {
         startPosition = this.transform.position;
 
-        endPosition = Singleton1<UIGameManager>.Instance.GetObj("NPCTakeEnd").transform.position;
+        endPosition = Singleton<UIGameManager>.Instance.GetObj("NPCTakeEnd").transform.position;
 
         PlayMove();
     }
@@ -27,13 +27,13 @@ public class NPCMove : MonoBehaviour
 
             GetComponent<Image>().enabled = false;
 
-            Singleton1<UIGameManager>.Instance.GetObj("NPCTakeEnd").transform.position = endPosition;
+            Singleton<UIGameManager>.Instance.GetObj("NPCTakeEnd").transform.position = endPosition;
 
-            Singleton1<UIGameManager>.Instance.OpenObj("NPCTakeEnd");
+            Singleton<UIGameManager>.Instance.OpenObj("NPCTakeEnd");
 
-            tweener2 = Singleton1<UIGameManager>.Instance.GetObj("NPCTakeEnd").transform.DOMoveX(startPosition.x, 2).SetEase(Ease.Linear).OnComplete(() => {
+            tweener2 = Singleton<UIGameManager>.Instance.GetObj("NPCTakeEnd").transform.DOMoveX(startPosition.x, 2).SetEase(Ease.Linear).OnComplete(() => {
 
-                Singleton1<UIGameManager>.Instance.CloseObj("NPCTakeEnd");
+                Singleton<UIGameManager>.Instance.CloseObj("NPCTakeEnd");
 
                 this.transform.position = startPosition;
 
@@ -53,21 +53,21 @@ public class NPCMove : MonoBehaviour
 
         if (GetComponent<Image>().enabled)
         {
-            Singleton1<UIGameManager>.Instance.GetObj("NPCStand").transform.rotation = Quaternion.Euler(0,180,0);
+            Singleton<UIGameManager>.Instance.GetObj("NPCStand").transform.rotation = Quaternion.Euler(0,180,0);
 
-            Singleton1<UIGameManager>.Instance.GetObj("NPCStand").transform.position = transform.position;
+            Singleton<UIGameManager>.Instance.GetObj("NPCStand").transform.position = transform.position;
 
-            Singleton1<UIGameManager>.Instance.OpenObj("NPCStand");
+            Singleton<UIGameManager>.Instance.OpenObj("NPCStand");
         }
         else
         {
-            Singleton1<UIGameManager>.Instance.GetObj("NPCStand").transform.position = Singleton1<UIGameManager>.Instance.GetObj("NPCTakeEnd").transform.position;
+            Singleton<UIGameManager>.Instance.GetObj("NPCStand").transform.position = Singleton<UIGameManager>.Instance.GetObj("NPCTakeEnd").transform.position;
 
-            Singleton1<UIGameManager>.Instance.OpenObj("NPCStand");
+            Singleton<UIGameManager>.Instance.OpenObj("NPCStand");
         }
 
         this.enabled = false;
-        Singleton1<UIGameManager>.Instance.CloseObj("NPCTakeEnd");
+        Singleton<UIGameManager>.Instance.CloseObj("NPCTakeEnd");
         gameObject.SetActive(false);
     }
 }

@@ -12,13 +12,13 @@ public class Photo : BaseProp
 
     public void PhotoMove()
     {
-        Singleton1<UIGameManager>.Instance.isGameStart = false;
+        Singleton<UIGameManager>.Instance.isGameStart = false;
 
         _UIGameManager.scene.bg[0].transform.DOShakePosition(1, new Vector3(10,0,0) , 10).SetDelay(0.5f).OnComplete(() =>
         {
             transform.DOMoveY(GetObj("PhotoEnd").transform.position.y, 1).OnComplete(() => 
             {
-                Singleton1<UIGameManager>.Instance.isGameStart = true;
+                Singleton<UIGameManager>.Instance.isGameStart = true;
                 OpenObj("PhotoBreak");
                 gameObject.SetActive(false);
             });
