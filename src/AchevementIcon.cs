@@ -73,7 +73,7 @@ public class AchevementIcon : MonoBehaviour
 
     public int GetAchevementId()
     {
-        return startId + (Singleton<AchievementManager>.Instance.currentPage - 1) * 9; ;
+        return startId + (Singleton<AchievementManager>.Instance.currentPage - 1) * 9;
     }
 
     public void OnClick()

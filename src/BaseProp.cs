@@ -45,7 +45,7 @@ public class BaseProp : MonoBehaviour
 
     protected virtual Tweener MoveX(Transform moveTransform, Vector3 endPosition, float delety)
     {
-        return moveTransform.DOMoveX(endPosition.x, delety); ;
+        return moveTransform.DOMoveX(endPosition.x, delety);
     }
 
     protected virtual Tweener MoveY(Transform moveTransform, Vector3 endPosition, float delety)
@@ -55,7 +55,7 @@ public class BaseProp : MonoBehaviour
 
     protected virtual Tweener LocalMove(Transform moveTransform, Vector3 endPosition, float delety)
     {
-        return moveTransform.DOLocalMove(endPosition, delety); ;
+        return moveTransform.DOLocalMove(endPosition, delety);
     }
 
     protected virtual Tweener LocalMoveX(Transform moveTransform, Vector3 endPosition, float delety)

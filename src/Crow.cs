@@ -44,7 +44,7 @@ public class Crow : BaseProp
         GameObject tempObj = Instantiate(shitPrefab);
         // It is parented under Crow1 without keeping its world pose, then snapped to the crow so
         // the drop starts from there.
-        tempObj.transform.SetParent(GetObj("Crow1").transform, false); ;
+        tempObj.transform.SetParent(GetObj("Crow1").transform, false);
         tempObj.transform.position = GetObj("Crow").transform.position;
         // It falls 1000 local units in 1 second, speeding up. The dropping is destroyed when the
         // fall ends, hit or miss.

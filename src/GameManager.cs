@@ -137,7 +137,7 @@ public class GameManager : Singleton<GameManager>
     }
     public void Next()
     {
-        if (currenMaxLevel < 24)
+        if (currenMaxLevel < Constant.MaxLevel)
         {
             currenMaxLevel++;
             PlayerPrefs.SetInt("LJcurrenMaxLevel", currenMaxLevel);

@@ -103,7 +103,7 @@ public class ItemPanel : MonoBehaviour
             isClick = false;
             content2.localPosition = endPosition;
             content1.DOLocalMove(startPosition, 0.3f).OnComplete(()=> { isClick = true; });
-            content2.DOLocalMove(new Vector3(0, 100, 0), 0.3f).OnComplete(()=> { isClick = true; }); ;
+            content2.DOLocalMove(new Vector3(0, 100, 0), 0.3f).OnComplete(()=> { isClick = true; });
             isContent1 = false;
         }
         else
@@ -111,7 +111,7 @@ public class ItemPanel : MonoBehaviour
             isClick = false;
             content1.localPosition = endPosition;
             content2.DOLocalMove(startPosition, 0.3f);
-            content1.DOLocalMove(new Vector3(0, 100, 0), 0.3f).OnComplete(()=> { isClick = true; }); ;
+            content1.DOLocalMove(new Vector3(0, 100, 0), 0.3f).OnComplete(()=> { isClick = true; });
             isContent1 = true;
         }
         ChangeLevel();

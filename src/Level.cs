@@ -72,7 +72,7 @@ public class Level : MonoBehaviour
         Qiao.SetActive(false);
         // Locked levels above 24 get an opaque black overlay. Both branches show the question
         // mark.
-        if (level > 24)
+        if (level > Constant.MaxLevel)
         {
             question.SetActive(true);
             panel.GetComponent<Image>().color = new Color(0, 0, 0, 1);

@@ -52,6 +52,6 @@ public class StartGame : MonoBehaviour
     {
         // This raises the unlock limit to 24. Level.ChangeLevel treats every level up to it as
         // open.
-        Singleton<GameManager>.Instance.currenMaxLevel = 24;
+        Singleton<GameManager>.Instance.currenMaxLevel = Constant.MaxLevel;
     }
 }

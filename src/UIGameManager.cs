@@ -254,7 +254,7 @@ public class UIGameManager : Singleton<UIGameManager>
         {
             Singleton<SoundManager>.Instance.PlayEffect(SoundType.playButton);
         }
-        if (currentLevel + 1 > 24)
+        if (currentLevel + 1 > Constant.MaxLevel)
         {
             over.SetActive(true);
             Invoke("OnBackBtn", 2);
