@@ -7,7 +7,7 @@ public class AchievementContent : MonoBehaviour
     /// <summary>
     /// 改变所有图片
     /// </summary>
-    public void ChanggeIcon()
+    public void ChangeIcon()
     {
         foreach (var item in achevementIcons)
         {

@@ -52,13 +52,13 @@ public class AchievementManager : Singleton<AchievementManager>
         currentPage = 1;
         maxPage = (_AchievementGrounp.achievementGrounps.Length - 1) / 9 + 1;
         achievementNumAll = _AchievementGrounp.achievementGrounps.Length;
-        UpdateDta();
+        UpdateData();
     }
 
     /// <summary>
     /// 更新数据
     /// </summary>
-    public void UpdateDta()
+    public void UpdateData()
     {
         haveAhieventment.Clear();
         achievementNum = 0;
@@ -131,7 +131,7 @@ public class AchievementManager : Singleton<AchievementManager>
     /// <returns></returns>
     public bool ContainsAchievement(string name)
     {
-        UpdateDta();
+        UpdateData();
         foreach (var item in haveAhieventment)
         {
             if(item == name)

@@ -185,8 +185,8 @@ public class AchievementPanel : MonoBehaviour
     /// </summary>
     public void ChangeLevel()
     {
-        content1.GetComponent<AchievementContent>().ChanggeIcon();
-        content2.GetComponent<AchievementContent>().ChanggeIcon();
+        content1.GetComponent<AchievementContent>().ChangeIcon();
+        content2.GetComponent<AchievementContent>().ChangeIcon();
     }
 
     /// <summary>

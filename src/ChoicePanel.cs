@@ -129,7 +129,7 @@ public class ChoicePanel : MonoBehaviour
 
             isContent1 = true;
         }
-        ChengeLevel();
+        ChangeLevel();
         ChangePage();
     }
 
@@ -186,7 +186,7 @@ public class ChoicePanel : MonoBehaviour
 
             isContent1 = true;
         }
-        ChengeLevel();
+        ChangeLevel();
         ChangePage();
     }
 
@@ -196,7 +196,7 @@ public class ChoicePanel : MonoBehaviour
         gameObject.SetActive(false);
     }
 
-    public void ChengeLevel()
+    public void ChangeLevel()
     {
         if (isContent1)
         {

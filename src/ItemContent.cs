@@ -4,11 +4,11 @@ public class ItemContent : MonoBehaviour
 {
     public ItemIcon[] achevementIcons;
 
-    public void ChanggeIcon()
+    public void ChangeIcon()
     {
         foreach (ItemIcon item in achevementIcons)
         {
-            item.ChangeAchievement();
+            item.ChangeItem();
             // Icons whose page-based id is past the item count are hidden, so the last page can be
             // partly empty.
             if (item.GetItemId() > ItemManager.Instance._itemGrounp.itemGrounp.Length)

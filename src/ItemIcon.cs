@@ -14,9 +14,9 @@ public class ItemIcon : MonoBehaviour
 
     void Start()
     {
-        ChangeAchievement();
+        ChangeItem();
     }
-    public void ChangeAchievement()
+    public void ChangeItem()
     {
         if (startId == 0)
         {
@@ -37,7 +37,7 @@ public class ItemIcon : MonoBehaviour
         }
         image.sprite = ItemManager.Instance.GetLittleItem(currentItemId);
         // Position indexes the list, and ownership is checked by that entry's own id.
-        if (ItemManager.Instance.ContainsAchievement(ItemManager.Instance.GetItemId(currentItemId)))
+        if (ItemManager.Instance.ContainsItem(ItemManager.Instance.GetItemId(currentItemId)))
         {
             OpenItem();
         }

@@ -9,7 +9,7 @@ using UnityEngine.UI;
 public class ItemManager : Singleton<ItemManager>
 {
     [HideInInspector]
-    public List<int> haveAhieventment=new List<int>();
+    public List<int> haveItems=new List<int>();
     public ItemDataAll itemDataAll;
     [HideInInspector]
     public ItemGrounp _itemGrounp;
@@ -32,19 +32,19 @@ public class ItemManager : Singleton<ItemManager>
         maxPage = (_itemGrounp.itemGrounp.Length - 1) / 9 + 1;
         // The total shown to the player is one less than the list length.
         itemNumAll = _itemGrounp.itemGrounp.Length - 1;
-        UpdateDta();
+        UpdateData();
     }
     
-    public void UpdateDta()
+    public void UpdateData()
     {
         // Rebuilt from scratch each time, so the owned ids and itemNum always match PlayerPrefs.
-        haveAhieventment.Clear();
+        haveItems.Clear();
         itemNum = 0;
         foreach (ItemData itemName in _itemGrounp.itemGrounp)
         {
             if (PlayerPrefs.HasKey("Item" + itemName.id))
             {
-                haveAhieventment.Add(itemName.id);
+                haveItems.Add(itemName.id);
                 itemNum++;
             }
         }
@@ -100,11 +100,11 @@ public class ItemManager : Singleton<ItemManager>
         }
     }
     //检查是否包含某个道具
-    public bool ContainsAchievement(int id)
+    public bool ContainsItem(int id)
     {
         // Reloads from PlayerPrefs on every call, so an item saved elsewhere is seen at once.
-        UpdateDta();
-        foreach (int item in haveAhieventment)
+        UpdateData();
+        foreach (int item in haveItems)
         {
             if (item == id)
             {

@@ -26,12 +26,12 @@ public class ItemPack: Singleton<ItemPack>
     public bool PutIn(Prop prop)
     {
         // Ownership is saved even when the bag is full, so the gallery counts the item anyway.
-        if (!ItemManager.Instance.ContainsAchievement(prop.id))
+        if (!ItemManager.Instance.ContainsItem(prop.id))
         {
             PlayerPrefs.SetInt("Item" + prop.id, 1);
-            ItemManager.Instance.UpdateDta();
+            ItemManager.Instance.UpdateData();
         }
-        if (!ItemPackNnm())
+        if (!HasEmptyGrid())
         {
             OpenTip();
             // Invoke finds the method by name, so renaming CloseTip breaks this.
@@ -115,7 +115,7 @@ public class ItemPack: Singleton<ItemPack>
         }
     }
     //检查背包是否还有空栏位
-    public bool ItemPackNnm()
+    public bool HasEmptyGrid()
     {
         foreach (ItemGrid itemGrid in itemGrids)
         {

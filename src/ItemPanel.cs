@@ -119,8 +119,8 @@ public class ItemPanel : MonoBehaviour
     }
     public void ChangeLevel()
     {
-        content1.GetComponent<ItemContent>().ChanggeIcon();
-        content2.GetComponent<ItemContent>().ChanggeIcon();
+        content1.GetComponent<ItemContent>().ChangeIcon();
+        content2.GetComponent<ItemContent>().ChangeIcon();
     }
 
     public void ChangePage()

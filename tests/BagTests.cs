@@ -26,7 +26,7 @@ public class BagTests
         {
             Assert.True(pack.PutIn(Prop(item)));
         }
-        Assert.False(pack.ItemPackNnm());
+        Assert.False(pack.HasEmptyGrid());
         Assert.False(pack.PutIn(Prop("AppleCore")));
         Assert.Equal(1, PlayerPrefs.GetInt("Item7"));
         Assert.True(Shown("FullTip"));
