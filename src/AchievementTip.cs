@@ -10,7 +10,7 @@ public class AchievementTip : MonoBehaviour
 
     private void Start()
     {
-        getTipBtn.GetComponent<Button>().onClick.AddListener(ShowVedio);
+        getTipBtn.GetComponent<Button>().onClick.AddListener(ShowVideo);
     }
 
     private void OnEnable()
@@ -27,9 +27,9 @@ public class AchievementTip : MonoBehaviour
     /// <summary>
     /// 播放广告
     /// </summary>
-    private void ShowVedio()
+    private void ShowVideo()
     {
-        Singleton<GameManager>.Instance.ShowAdsVedio(ShowText, null);
+        Singleton<GameManager>.Instance.ShowAdsVideo(ShowText, null);
     }
 
     private void ShowText()

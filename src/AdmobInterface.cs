@@ -107,17 +107,17 @@ public class AdmobInterface : MonoBehaviour
     /// <summary>
     /// 回调函数必须要写
     /// </summary>
-    public void ShowRewardVideo(System.Action mback,System.Action player=null)
+    public void ShowRewardVideo(System.Action callBack,System.Action playAction=null)
     {
         if (Application.systemLanguage == SystemLanguage.Chinese || Application.systemLanguage == SystemLanguage.ChineseSimplified)
         {
             if(UnityEngine.Random.Range(1,9)==8)
-            Singleton<Ads>.Instance.ShowRewardedAd(mback);
-            else example.ShowRewardAd(mback);
+            Singleton<Ads>.Instance.ShowRewardedAd(callBack);
+            else example.ShowRewardAd(callBack);
         }
         else
         {
-            Singleton<Ads>.Instance.ShowRewardedAd(mback);
+            Singleton<Ads>.Instance.ShowRewardedAd(callBack);
         }
 
     }

@@ -38,33 +38,33 @@ public class BaseProp : MonoBehaviour
         return _UIGameManager.GetObj(name);
     }
 
-    protected virtual Tweener Move(Transform moveTransform,Vector3 endPosition,float delety)
+    protected virtual Tweener Move(Transform moveTransform,Vector3 endPosition,float duration)
     {
-        return moveTransform.DOMove(endPosition, delety);
+        return moveTransform.DOMove(endPosition, duration);
     }
 
-    protected virtual Tweener MoveX(Transform moveTransform, Vector3 endPosition, float delety)
+    protected virtual Tweener MoveX(Transform moveTransform, Vector3 endPosition, float duration)
     {
-        return moveTransform.DOMoveX(endPosition.x, delety);
+        return moveTransform.DOMoveX(endPosition.x, duration);
     }
 
-    protected virtual Tweener MoveY(Transform moveTransform, Vector3 endPosition, float delety)
+    protected virtual Tweener MoveY(Transform moveTransform, Vector3 endPosition, float duration)
     {
-        return moveTransform.DOMoveY(endPosition.y, delety);
+        return moveTransform.DOMoveY(endPosition.y, duration);
     }
 
-    protected virtual Tweener LocalMove(Transform moveTransform, Vector3 endPosition, float delety)
+    protected virtual Tweener LocalMove(Transform moveTransform, Vector3 endPosition, float duration)
     {
-        return moveTransform.DOLocalMove(endPosition, delety);
+        return moveTransform.DOLocalMove(endPosition, duration);
     }
 
-    protected virtual Tweener LocalMoveX(Transform moveTransform, Vector3 endPosition, float delety)
+    protected virtual Tweener LocalMoveX(Transform moveTransform, Vector3 endPosition, float duration)
     {
-        return moveTransform.DOLocalMoveX(endPosition.x, delety);
+        return moveTransform.DOLocalMoveX(endPosition.x, duration);
     }
 
-    protected virtual Tweener LocalMoveY(Transform moveTransform, Vector3 endPosition, float delety)
+    protected virtual Tweener LocalMoveY(Transform moveTransform, Vector3 endPosition, float duration)
     {
-        return moveTransform.DOLocalMoveY(endPosition.y, delety);
+        return moveTransform.DOLocalMoveY(endPosition.y, duration);
     }
 }

@@ -14,12 +14,12 @@ public class ClickProp : MonoBehaviour, IPointerClickHandler
     }
     public void PlayAction()
     {
-        StartCoroutine(Delety());
+        StartCoroutine(Delay());
     }
     /// <summary>
     /// After one frame the Prop on this object goes into the bag; the object hides when it went in.
     /// </summary>
-    IEnumerator Delety()
+    IEnumerator Delay()
     {
         yield return 0;
         if (Singleton<ItemPack>.Instance.PutIn(GetComponent<Prop>()))

@@ -94,9 +94,9 @@ public class GameManager : Singleton<GameManager>
     }
 
     // 显示广告视频
-    public void ShowAdsVedio(Action mback, Action player = null)
+    public void ShowAdsVideo(Action callBack, Action playAction = null)
     {
-        AdmobInterface.instance.ShowRewardVideo(mback, null);
+        AdmobInterface.instance.ShowRewardVideo(callBack, null);
     }
 
 

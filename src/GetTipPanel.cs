@@ -26,7 +26,7 @@ public class GetTipPanel : MonoBehaviour
         // Kept so the ad callback knows which slot to reveal.
         tipNum = num;
         // ShowTip runs as the ad's callback with the slot stored above.
-        GameManager.Instance.ShowAdsVedio(ShowTip, null);
+        GameManager.Instance.ShowAdsVideo(ShowTip, null);
     }
     public void ShowTip()
     {

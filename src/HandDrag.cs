@@ -45,10 +45,10 @@ public class HandDrag : BaseProp
             tempObj.transform.rotation = Quaternion.Euler(0, 0, 0);
             // The smoke always starts unrotated at double scale, whichever parent it has.
             tempObj.transform.localScale = new Vector3(2, 2, 2);
-            StartCoroutine(Delety());
+            StartCoroutine(Delay());
         }
     }
-    System.Collections.IEnumerator Delety()
+    System.Collections.IEnumerator Delay()
     {
         // The smoke plays for 0.7s before showItem appears and the target is destroyed.
         yield return new WaitForSeconds(0.7f);

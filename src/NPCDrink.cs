@@ -17,10 +17,10 @@ public class NPCDrink : BaseProp
         // shows for 1 s, then NPCStand and Water.
         GetComponent<Image>().enabled = false;
         OpenObj("NPCDrink");
-        StartCoroutine(Delety());
+        StartCoroutine(Delay());
     }
 
-    IEnumerator Delety()
+    IEnumerator Delay()
     {
         yield return new WaitForSeconds(1);
         CloseObj("NPCDrink");

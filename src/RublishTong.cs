@@ -4,13 +4,13 @@ using DG.Tweening;
 
 public class RublishTong : MonoBehaviour, IPointerEnterHandler
 {
-    private bool isEner;
+    private bool isEnter;
 
     public void OnPointerEnter(PointerEventData eventData)
     {
-        if (!isEner)
+        if (!isEnter)
         {
-            isEner = true;
+            isEnter = true;
             Jump();
         }
     }
@@ -20,7 +20,7 @@ public class RublishTong : MonoBehaviour, IPointerEnterHandler
         transform.DOMoveY(2,.5f).SetEase(Ease.Linear).OnComplete(() => 
         {
             transform.DOMoveY(1, .5f).OnComplete(() => {
-                isEner = false;
+                isEnter = false;
             });
         });
     }

@@ -230,9 +230,9 @@ public class UIGameManager : Singleton<UIGameManager>
             gameOverImage.sprite = sprite;
             gameOverImage.SetNativeSize();
         }
-        StartCoroutine(Delety(FailedPanel));
+        StartCoroutine(Delay(FailedPanel));
     }
-    IEnumerator Delety(GameObject panel)
+    IEnumerator Delay(GameObject panel)
     {
         yield return new WaitForSeconds(1.5f);
         if (panel.name == "Success")
@@ -283,7 +283,7 @@ public class UIGameManager : Singleton<UIGameManager>
         {
             Singleton<GameManager>.Instance.Next();
         }
-        StartCoroutine(Delety(SuccessPanel));
+        StartCoroutine(Delay(SuccessPanel));
     }
     public void OpenImage(CanvasGroup canvas)
     {
