@@ -7,7 +7,7 @@ public class DragEvent : MonoBehaviour,IPointerEnterHandler
     {
         // Replaces any action stored by a previously entered object.
         Singleton<UIGameManager>.Instance.enterAction = null;
-        Singleton<UIGameManager>.Instance.enterAction = new System.Action(PlayAction);
+        Singleton<UIGameManager>.Instance.enterAction = PlayAction;
     }
     public virtual void PlayAction()
     {

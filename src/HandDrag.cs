@@ -18,7 +18,7 @@ public class HandDrag : BaseProp
     public void OnPointerEnter()
     {
         Singleton<UIGameManager>.Instance.enterAction = null;
-        Singleton<UIGameManager>.Instance.enterAction = new System.Action(PlayAction);
+        Singleton<UIGameManager>.Instance.enterAction = PlayAction;
     }
     public void PlayAction()
     {

@@ -11,12 +11,12 @@ public class Rubblish : MonoBehaviour, IPointerEnterHandler
 {
     public RubblishType rubblishType;
     public Prop prop;
-    private GameObject text;
+    private GameObject labelPrefab;
     void Start()
     {
         gameObject.tag = "Interaction";
         // This prefab must exist under Resources at this path, or the label instantiation fails.
-        text = Resources.Load<GameObject>("Prefabs/Text");
+        labelPrefab = Resources.Load<GameObject>("Prefabs/Text");
       
     }
 
@@ -95,25 +95,25 @@ public class Rubblish : MonoBehaviour, IPointerEnterHandler
 
              // The category label starts transparent at y=140. It fades in for 0.5s, fades out for
              // 0.5s and is then destroyed. It rises to y=180 over the same 1s.
-             Text temp = Instantiate(text, transform).GetComponent<Text>();
-             temp.transform.localPosition = new Vector3(0, 140, 0);
-             temp.color=new Color(1,1,1,0);
+             Text label = Instantiate(labelPrefab, transform).GetComponent<Text>();
+             label.transform.localPosition = new Vector3(0, 140, 0);
+             label.color=new Color(1,1,1,0);
              switch (rubblishType)
              {
-                 case RubblishType.HARMFUL:temp.GetComponent<Text>().text = "有害垃圾";break;
-                 case RubblishType.KITCHENWASTE:temp.GetComponent<Text>().text = "厨余垃圾";break;
-                 case RubblishType.OTHER:temp.GetComponent<Text>().text = "其他垃圾";break;
-                 case RubblishType.RECOVERABLE:temp.GetComponent<Text>().text = "可回收垃圾";break;
-                 case RubblishType.CLOSESTOOL: temp.GetComponent<Text>().text = "下水道垃圾";break;
+                 case RubblishType.HARMFUL:label.text = "有害垃圾";break;
+                 case RubblishType.KITCHENWASTE:label.text = "厨余垃圾";break;
+                 case RubblishType.OTHER:label.text = "其他垃圾";break;
+                 case RubblishType.RECOVERABLE:label.text = "可回收垃圾";break;
+                 case RubblishType.CLOSESTOOL: label.text = "下水道垃圾";break;
              }
 
-             temp.DOFade(1, 0.5f).OnComplete(() =>
+             label.DOFade(1, 0.5f).OnComplete(() =>
              {
-                 temp.DOFade(0, 0.5f).OnComplete(() => { 
-                     Destroy(temp.gameObject);
+                 label.DOFade(0, 0.5f).OnComplete(() => { 
+                     Destroy(label.gameObject);
                  });
              });
-             temp.transform.DOLocalMoveY(180, 1);
+             label.transform.DOLocalMoveY(180, 1);
          }
          else
          {
