@@ -3,9 +3,9 @@ using UnityEngine;
 
 public class Crow : BaseProp
 {
-    private Vector3 tempPos;
+    private Vector3 targetPos;
     public GameObject shitPrefab;
-    private bool isHave = false;
+    private bool isHit = false;
 
     protected override void Start()
     {
@@ -15,21 +15,21 @@ public class Crow : BaseProp
 
     public void CrowMove()
     {
-        // tempPos starts at zero, so unless CrowStart sits at the origin, the first leg goes to
+        // targetPos starts at zero, so unless CrowStart sits at the origin, the first leg goes to
         // CrowStart, turned 180 degrees around Y.
-        if (tempPos == GetObj("CrowStart").transform.position)
+        if (targetPos == GetObj("CrowStart").transform.position)
         {
-            tempPos = GetObj("CrowEnd").transform.position;
+            targetPos = GetObj("CrowEnd").transform.position;
             GetObj("Crow").transform.rotation = Quaternion.Euler(0, 0, 0);
         }
         else
         {
-            tempPos = GetObj("CrowStart").transform.position;
+            targetPos = GetObj("CrowStart").transform.position;
             GetObj("Crow").transform.rotation = Quaternion.Euler(0, 180f, 0);
         }
         // Only X is tweened, over 3 seconds at constant speed. Each completion starts the next
         // leg, so the crow keeps flying back and forth.
-        GetObj("Crow").transform.DOMoveX(tempPos.x, 3).SetEase(Ease.Linear)
+        GetObj("Crow").transform.DOMoveX(targetPos.x, 3).SetEase(Ease.Linear)
             .OnComplete
             (
                 () =>
@@ -41,23 +41,23 @@ public class Crow : BaseProp
 
     public void Action()
     {
-        GameObject tempObj = Instantiate(shitPrefab);
+        GameObject dropping = Instantiate(shitPrefab);
         // It is parented under Crow1 without keeping its world pose, then snapped to the crow so
         // the drop starts from there.
-        tempObj.transform.SetParent(GetObj("Crow1").transform, false);
-        tempObj.transform.position = GetObj("Crow").transform.position;
+        dropping.transform.SetParent(GetObj("Crow1").transform, false);
+        dropping.transform.position = GetObj("Crow").transform.position;
         // It falls 1000 local units in 1 second, speeding up. The dropping is destroyed when the
         // fall ends, hit or miss.
-        tempObj.transform.DOLocalMoveY(-1000, 1).SetEase(Ease.InCirc)
+        dropping.transform.DOLocalMoveY(-1000, 1).SetEase(Ease.InCirc)
             .OnComplete(() =>
             {
-                // A hit counts only once (isHave). A local X up to 20 opens Left, and a higher X
+                // A hit counts only once (isHit). A local X up to 20 opens Left, and a higher X
                 // opens Right.
-                if (tempObj.transform.localPosition.x >= 10 && tempObj.transform.localPosition.x < 40&&!isHave)
+                if (dropping.transform.localPosition.x >= 10 && dropping.transform.localPosition.x < 40&&!isHit)
                 {
                     OpenObj("WoMenTurn");
                     CloseObj("WoMen");
-                    if (tempObj.transform.localPosition.x <= 20)
+                    if (dropping.transform.localPosition.x <= 20)
                     {
                         OpenObj("Left");
                     }
@@ -66,10 +66,10 @@ public class Crow : BaseProp
                         OpenObj("Right");
                     }
 
-                    isHave = true;
+                    isHit = true;
                 }
 
-                Destroy(tempObj);
+                Destroy(dropping);
             });
     }
 }

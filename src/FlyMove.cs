@@ -15,12 +15,12 @@ public class FlyMove : BaseProp
     {
         // Integer Random.Range excludes its max, so X lies in -500..499 and Y is pos.y plus
         // -250..250.
-        Vector3 dis = new Vector3(UnityEngine.Random.Range(-500, 500), UnityEngine.Random.Range(-250, 251) + pos.position.y,
+        Vector3 target = new Vector3(UnityEngine.Random.Range(-500, 500), UnityEngine.Random.Range(-250, 251) + pos.position.y,
             pos.position.z);
 
         // The fly turns 180 degrees around Y when the target is farther from the centre than it
         // is, and 0 otherwise.
-        if (Mathf.Abs(transform.localPosition.x) < Mathf.Abs(dis.x))
+        if (Mathf.Abs(transform.localPosition.x) < Mathf.Abs(target.x))
         {
             transform.rotation = Quaternion.Euler(0, 180, 0);
         }
@@ -29,7 +29,7 @@ public class FlyMove : BaseProp
             transform.rotation = Quaternion.Euler(0, 0, 0);
         }
 
-        LocalMove(transform, dis, 2).OnComplete(() =>
+        LocalMove(transform, target, 2).OnComplete(() =>
         {
             FlyMoving();
         });

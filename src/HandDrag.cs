@@ -7,7 +7,7 @@ public class HandDrag : BaseProp
     private string name;
     public GameObject obj;
     public GameObject smokePrefab;
-    private GameObject tempObj;
+    private GameObject smoke;
 
     protected override void Start()
     {
@@ -25,26 +25,26 @@ public class HandDrag : BaseProp
         // Does nothing unless the manager's useHand flag is set.
         if (Singleton<UIGameManager>.Instance.useHand)
         {
-            tempObj = Instantiate(smokePrefab);
+            smoke = Instantiate(smokePrefab);
             // When obj is set, the smoke plays on obj and obj is destroyed; otherwise this object
             // is.
             if (obj != null)
             {
                 obj.GetComponent<Image>().enabled = false;
-                tempObj.transform.SetParent(obj.transform, false);
+                smoke.transform.SetParent(obj.transform, false);
                 // The world position is set after parenting, so the smoke sits on the target's
                 // pivot.
-                tempObj.transform.position = obj.transform.position;
+                smoke.transform.position = obj.transform.position;
             }
             else
             {
                 this.GetComponent<Image>().enabled = false;
-                tempObj.transform.SetParent(transform);
-                tempObj.transform.position = transform.position;
+                smoke.transform.SetParent(transform);
+                smoke.transform.position = transform.position;
             }
-            tempObj.transform.rotation = Quaternion.Euler(0, 0, 0);
+            smoke.transform.rotation = Quaternion.Euler(0, 0, 0);
             // The smoke always starts unrotated at double scale, whichever parent it has.
-            tempObj.transform.localScale = new Vector3(2, 2, 2);
+            smoke.transform.localScale = new Vector3(2, 2, 2);
             StartCoroutine(Delay());
         }
     }

@@ -8,7 +8,7 @@ public class Mouse : BaseProp
     public Transform end;
 
 
-    private Vector3 tempPos;
+    private Vector3 targetPos;
     public GameObject drug;
     private bool isRight = true;
 
@@ -17,7 +17,7 @@ public class Mouse : BaseProp
     {
         base.Start();
         // The first leg heads to end, and later legs alternate between start and end.
-        tempPos = end.position;
+        targetPos = end.position;
         MouseMove();
         gameObject.tag = "Interaction";
     }
@@ -38,16 +38,16 @@ public class Mouse : BaseProp
         if (!drug.activeSelf)
         {
             // Each leg waits 1 s, then takes 2 s at constant speed.
-            Move(transform, tempPos, 2).SetEase(Ease.Linear).SetDelay(1).OnComplete(
+            Move(transform, targetPos, 2).SetEase(Ease.Linear).SetDelay(1).OnComplete(
                 () =>
                 {
-                    if (tempPos == end.position)
+                    if (targetPos == end.position)
                     {
-                        tempPos = start.position;
+                        targetPos = start.position;
                     }
                     else
                     {
-                        tempPos = end.position;
+                        targetPos = end.position;
                     }
 
                     // Facing flips with every leg: 0 degrees toward end, 180 toward start.
